@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class Scoreboard : MonoBehaviour {
+
+	public Text[] Names;
+	public Text[] Score;
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+			// Rewritten every frame with zero-based labels, so the first one reads "Driver 0".
+			for (int i = 0; i < Names.Length; i++)
+				{
+							Names [i].text = "Driver " + i ;
+				}
+	}
+}
