@@ -1170,20 +1170,19 @@ private void  Awake (){
 			}
 			}
 			
-			// Race 4 is treated as the final for championships 7, 8 and 10. This flag is written
-			// after the LoadLevel request above, which is carried out at the end of the frame, so
-			// the new scene can still read it.
+			// After 3 races the next one is the final for championships 7, 8 and 10. This flag is
+			// written after the LoadLevel request above, which is carried out at the end of the
+			// frame, so the new scene can still read it.
 			if(championshipnumber == 7 || championshipnumber == 8 || championshipnumber == 10)
 			{
-				if(racenumber == 4)
+				if(racenumber == 3)
 				{
 				PlayerPrefs.SetInt("final",1);
 				}
 			}
 			
-			// The national series marks race 13 as final, although no branch above loads a scene
-			// for race 13.
-			if(championshipnumber == 6 && racenumber == 13)
+			// The national series runs its final, the decider, after 12 races.
+			if(championshipnumber == 6 && racenumber == 12)
 			{
 			PlayerPrefs.SetInt("final",1);
 			}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Kept as a field by inputbutton, which never uses it.
+public class CarSteer : MonoBehaviour {
+}
