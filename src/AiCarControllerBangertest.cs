@@ -412,8 +412,8 @@ public float rearSideGrip = 1.65f;
 
 		Navigate = false;
 		verticalInput = -4;
-		// Steers right by the skill level, e.g. 0.3, instead of the full lock used in ReverseLeft.
-		horizontalInput = verticallevel;
+		// Full right lock, the mirror of ReverseLeft.
+		horizontalInput = 1;
 
 		yield return new WaitForSeconds(1f);
 
@@ -435,7 +435,7 @@ public float rearSideGrip = 1.65f;
 	
 		// Counts each finished reverse once. reversenum is raised at the end of a reverse
 		// coroutine and cleared here.
-		if(reversenum ==1 && verticalInput == -4 && reversecount <2){
+		if(reversenum ==1 && verticalInput == -4 && reversecount <5){
 		reversecount +=1;
 		reversenum = 0;
 		}
@@ -829,7 +829,7 @@ void OnTriggerEnter(Collider other){
 		
 
 
-	if(otherCollider.transform.gameObject.tag =="AiCar"||otherCollider.transform.gameObject.tag=="Player" && hits >10){
+	if(otherCollider.transform.gameObject.tag =="AICar"||otherCollider.transform.gameObject.tag=="Player" && hits >10){
 
 	bighitrelease = true;
 

@@ -140,9 +140,9 @@ public class CarstatsAndGrade : MonoBehaviour {
 		orcp = PlayerPrefs.GetInt ("currentorc", 0);
 		goldp = PlayerPrefs.GetInt ("currentworld", 0);
 	
-		// Defaults to 1, so with no saved car type the "LoonSap (1)" roof set is used and the
-		// "mondeoroof" fields stay unassigned.
-		cartype = PlayerPrefs.GetInt ("cartype", 1);
+		// Defaults to 0, the garage's default livery, so with no saved car type the "mondeoroof"
+		// set is used.
+		cartype = PlayerPrefs.GetInt ("cartype", 0);
 		
 		championshipnumber = PlayerPrefs.GetInt ("championshipnumber", 0);
 		

@@ -38,7 +38,7 @@ public class HowsDadDoing : MonoBehaviour
         dadsspeed = dad.GetComponent<AiCarControllerBangertest>().speed;
 
         // Below speed 30 for up to one second shows good; past one second shows the call for help.
-        if (time > 0 )  {dadmessage.color = Color.green; dadmessage.text = "He is doing good!";}
+        if (time >= 0 )  {dadmessage.color = Color.green; dadmessage.text = "He is doing good!";}
         if ( time > 1)  {dadmessage.color = Color.red; dadmessage.text = "HE NEEDS HELP!";}
 
         // A higher carhealth means more damage here. Exact values of 450, 650 and 750 match no

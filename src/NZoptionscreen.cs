@@ -227,7 +227,7 @@ public class NZoptionscreen : MonoBehaviour {
 		}
 	}
 	public void downlevel(){
-		if(level > 0.3){
+		if(level > 0.3f){
 			level = level - 0.1f;
 			levelnum.text = level.ToString("F1");
 		}

@@ -13,10 +13,10 @@ public class Scoreboard : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-			// Rewritten every frame with zero-based labels, so the first one reads "Driver 0".
+			// Rewritten every frame, from "Driver 1" as ScoreManager names them.
 			for (int i = 0; i < Names.Length; i++)
 				{
-							Names [i].text = "Driver " + i ;
+							Names [i].text = "Driver " + (i + 1) ;
 				}
 	}
 }

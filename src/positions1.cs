@@ -19,7 +19,7 @@ public class positions1 : MonoBehaviour {
     public float togo3;
     public float reset;
     public float positionP1;
-    public float changeposition = -1;
+    public float changeposition = 0;
 
     //List of Al Cars.
     private LapCounter LapCounter;
@@ -163,9 +163,9 @@ public class positions1 : MonoBehaviour {
 			playerName = aCar.name;
 			scoresDictionary.Add(playerName, PlayerPrefs.GetInt (championshipPointsBase + playerName));
 		}
-		// The stored bleeper setting defaults to 2, meaning on; any other stored value turns the
-		// bleeps off.
-		if (PlayerPrefs.GetFloat ("bleeper", 2) == 2) {
+		// A stored bleeper setting of 2, the default, turns the bleeps off; any other stored value
+		// turns them on.
+		if (PlayerPrefs.GetFloat ("bleeper", 2) != 2) {
 			bleeper = true;
 		} else {
 			bleeper = false;
@@ -272,8 +272,8 @@ public class positions1 : MonoBehaviour {
 			// award its points and mark it as finished.
 
 			if (AIlap == totallaps) {
-				// changeposition starts at -1, so the first finisher raises it to 0 and the second
-				// to 1. The player's finishing position is therefore one less than their place.
+				// changeposition starts at 0, so the first finisher raises it to 1 and the second
+				// to 2: it is the place of the latest finisher.
 				changeposition++;
 
 				updatePointsForThisCar(collider.gameObject,AIlap);
@@ -321,8 +321,7 @@ public class positions1 : MonoBehaviour {
 			// If the race is not finished, positionP1 is reset to 0.
 			StartCoroutine (resetback ());
 
-			// Player finish. The statistics below key off changeposition == 1, which the counter
-			// reaches only when exactly one AI car finished first.
+			// Player finish. The statistics below key off changeposition == 1, a win.
 			if (playerlap == totallaps) {
 				racefinished = true;
 				changeposition++;

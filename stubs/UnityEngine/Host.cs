@@ -61,17 +61,17 @@ namespace UnityEngine {
 			Labels.Clear();
 			foreach (GameObject go in objects.ToList()) if (go.activeInHierarchy) Activate(go);
 			foreach (MonoBehaviour mb in Running())
-				if (!mb.started && mb.awoken) { mb.started = true; Send(mb, "Start"); }
-			if (Time.timeScale > 0f) foreach (MonoBehaviour mb in Running()) Send(mb, "FixedUpdate");
-			foreach (MonoBehaviour mb in Running()) if (mb.started) Send(mb, "Update");
+				if (!mb.started && mb.awoken && Live(mb)) { mb.started = true; Send(mb, "Start"); }
+			if (Time.timeScale > 0f) foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "FixedUpdate");
+			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "Update");
 			foreach (Coroutine co in coroutines.ToList()) {
 				if (co.done) continue;
 				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
 				if (frame >= co.resumeFrame && Time.time >= co.resumeAt) Resume(co);
 			}
 			coroutines.RemoveAll(c => c.done);
-			foreach (MonoBehaviour mb in Running()) if (mb.started) Send(mb, "LateUpdate");
-			foreach (MonoBehaviour mb in Running()) if (mb.started) Send(mb, "OnGUI");
+			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "LateUpdate");
+			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "OnGUI");
 			foreach (Object o in toDestroy.ToList()) DestroyNow(o);
 			toDestroy.Clear();
 			LoadPending();
@@ -126,6 +126,9 @@ namespace UnityEngine {
 				.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()
 				.Where(mb => !mb.destroyed && mb.enabled).ToList();
 		}
+
+		// Still enabled on an active object when its turn comes.
+		static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy; }
 
 		// Awake and OnEnable for behaviours whose object has become active, children included.
 		internal static void Activate(GameObject go) {
