@@ -16,10 +16,17 @@ namespace UnityEngine.UI {
 
 	public class Slider : Behaviour {
 		float current;
+		public float minValue = 0f, maxValue = 1f;
 		public Slider.SliderEvent onValueChanged = new Slider.SliderEvent();
+		// The value is kept between minValue and maxValue; a change raises onValueChanged.
 		public float value {
 			get { return current; }
-			set { if (current == value) return; current = value; onValueChanged.Invoke(value); }
+			set {
+				float v = value < minValue ? minValue : value > maxValue ? maxValue : value;
+				if (current == v) return;
+				current = v;
+				onValueChanged.Invoke(v);
+			}
 		}
 		public class SliderEvent : UnityEvent<float> { }
 	}
