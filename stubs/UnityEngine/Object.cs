@@ -151,7 +151,7 @@ namespace UnityEngine {
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class Transform : Component {
+	public class Transform : Component, IEnumerable {
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
@@ -185,6 +185,9 @@ namespace UnityEngine {
 		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
 		public Vector3 InverseTransformPoint(Vector3 point) { return Quaternion.Inverse(rotation) * (point - position); }
+
+		// Enumerates the children, as the host reads a hierarchy.
+		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public int GetSiblingIndex() {
 			if (parentTransform != null) return parentTransform.children.IndexOf(this);
