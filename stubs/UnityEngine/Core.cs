@@ -9,6 +9,7 @@ namespace UnityEngine {
 		public static float time { get; internal set; }
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
+		public static float fixedDeltaTime { get; set; } = 0.02f;
 	}
 
 	public static class Application {

@@ -16,6 +16,7 @@ namespace UnityEngine {
 		internal static readonly List<string> levels = new List<string>();
 		internal static string pendingLevel;
 		internal static int frame;
+		static float fixedTime;
 		internal static System.Random random = new System.Random();
 
 		/// <summary>Builds the objects of the named scene after a level load.</summary>
@@ -31,7 +32,7 @@ namespace UnityEngine {
 		/// <summary>Empties the scene, the stored preferences, time and input: a fresh start.</summary>
 		public static void Reset(int seed = 0) {
 			objects.Clear(); toDestroy.Clear(); coroutines.Clear(); levels.Clear();
-			pendingLevel = null; LoadedScene = null; frame = 0;
+			pendingLevel = null; LoadedScene = null; frame = 0; fixedTime = 0f;
 			OpenedURLs.Clear(); QuitRequested = false; Labels.Clear(); Errors.Clear();
 			Touches = new Touch[0]; KeysHeld.Clear();
 			random = new System.Random(seed);
@@ -62,7 +63,13 @@ namespace UnityEngine {
 			foreach (GameObject go in objects.ToList()) if (go.activeInHierarchy) Activate(go);
 			foreach (MonoBehaviour mb in Running())
 				if (!mb.started && mb.awoken && Live(mb)) { mb.started = true; Send(mb, "Start"); }
-			if (Time.timeScale > 0f) foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "FixedUpdate");
+			// Physics steps run at the fixed rate: none, one or several in a frame.
+			fixedTime += Time.deltaTime;
+			float frameDelta = Time.deltaTime;
+			Time.deltaTime = Time.fixedDeltaTime;
+			for (; fixedTime >= Time.fixedDeltaTime - 1e-5f; fixedTime -= Time.fixedDeltaTime)
+				foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "FixedUpdate");
+			Time.deltaTime = frameDelta;
 			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "Update");
 			foreach (Coroutine co in coroutines.ToList()) {
 				if (co.done) continue;
