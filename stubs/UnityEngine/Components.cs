@@ -14,7 +14,7 @@ namespace UnityEngine {
 		public Vector3 velocity, angularVelocity, centerOfMass;
 		public float drag;
 		public RigidbodyConstraints constraints;
-		// The forces and torques added since the host last read them.
+		// The forces and torques added, summed for the host to read.
 		public Vector3 force, torque;
 		public void AddForce(Vector3 f) { force += f; }
 		public void AddRelativeForce(Vector3 f) { force += transform.rotation * f; }
@@ -66,10 +66,10 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public float volume = 1f;
+		// How often the source has been played.
 		public int plays;
-		public AudioClip lastShot;
 		public void Play() { plays++; }
-		public void PlayOneShot(AudioClip clip) { plays++; lastShot = clip; }
+		public void PlayOneShot(AudioClip clip) { plays++; }
 	}
 
 	public class Camera : Behaviour {

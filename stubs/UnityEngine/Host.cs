@@ -25,7 +25,6 @@ namespace UnityEngine {
 		public static List<string> OpenedURLs { get; } = new List<string>();
 		public static bool QuitRequested { get; internal set; }
 		public static List<string> Labels { get; } = new List<string>();
-		public static List<Exception> Errors { get; } = new List<Exception>();
 		public static Touch[] Touches = new Touch[0];
 		public static HashSet<string> KeysHeld { get; } = new HashSet<string>();
 
@@ -33,7 +32,7 @@ namespace UnityEngine {
 		public static void Reset(int seed = 0) {
 			objects.Clear(); toDestroy.Clear(); coroutines.Clear(); levels.Clear();
 			pendingLevel = null; LoadedScene = null; frame = 0; fixedTime = 0f;
-			OpenedURLs.Clear(); QuitRequested = false; Labels.Clear(); Errors.Clear();
+			OpenedURLs.Clear(); QuitRequested = false; Labels.Clear();
 			Touches = new Touch[0]; KeysHeld.Clear();
 			random = new System.Random(seed);
 			PlayerPrefs.DeleteAll();
@@ -97,9 +96,9 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Says that two objects' colliders start to overlap: OnTriggerEnter on both.</summary>
-		public static void Enter(GameObject a, GameObject b) { Touch2(a, b, "OnTriggerEnter"); }
-		public static void Stay(GameObject a, GameObject b) { Touch2(a, b, "OnTriggerStay"); }
-		public static void Exit(GameObject a, GameObject b) { Touch2(a, b, "OnTriggerExit"); }
+		public static void Enter(GameObject a, GameObject b) { Trigger(a, b, "OnTriggerEnter"); }
+		public static void Stay(GameObject a, GameObject b) { Trigger(a, b, "OnTriggerStay"); }
+		public static void Exit(GameObject a, GameObject b) { Trigger(a, b, "OnTriggerExit"); }
 
 		/// <summary>Says that two objects hit each other: OnCollisionEnter on both.</summary>
 		public static void Collide(GameObject a, GameObject b, Vector3 relativeVelocity, Vector3 point, Vector3 normal) {
@@ -111,7 +110,7 @@ namespace UnityEngine {
 			Send(b, "OnCollisionExit", new Collision { gameObject = a, contacts = new ContactPoint[0] });
 		}
 
-		static void Touch2(GameObject a, GameObject b, string message) {
+		static void Trigger(GameObject a, GameObject b, string message) {
 			Send(a, message, ColliderOf(b));
 			Send(b, message, ColliderOf(a));
 		}
@@ -172,7 +171,6 @@ namespace UnityEngine {
 				object result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : args);
 				if (result is IEnumerator routine) StartCoroutine(mb, routine);
 			} catch (TargetInvocationException e) {
-				Errors.Add(e.InnerException);
 				Console.WriteLine("Exception in " + mb.GetType().Name + "." + message + ": " + e.InnerException);
 			}
 		}
@@ -192,7 +190,7 @@ namespace UnityEngine {
 			try {
 				if (!co.routine.MoveNext()) { co.done = true; return; }
 			} catch (Exception e) {
-				co.done = true; Errors.Add(e);
+				co.done = true;
 				Console.WriteLine("Exception in coroutine of " + co.owner.GetType().Name + ": " + e);
 				return;
 			}
