@@ -50,7 +50,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
 			this.name = name;
 			transform = new Transform { owner = this };
