@@ -235,6 +235,20 @@ public class CareerTests : Scene {
 		Host.Touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(10, 10) } };
 		Host.Step();
 		Assert.True(Host.QuitRequested);
+
+		Host.Reset();
+		for (int i = 1; i <= 9; i++) Button("track" + i, i * 100);
+		Button("bonusgame", 1000);
+		Button("Exit", 0);
+		PlayerPrefs.SetInt("Goal1", 3);
+		mainmenuMR mr = Wired<mainmenuMR>();
+		Time.timeScale = 0;
+		Host.Touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(150, 10) } };
+		Host.Step();
+		Assert.False(PlayerPrefs.HasKey("Goal1"));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(mr.loading.activeSelf);
+		Assert.Equal("Aussie", Host.LoadedScene);
 	}
 
 	[Fact]
