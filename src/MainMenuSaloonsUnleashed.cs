@@ -1292,7 +1292,7 @@ private void  Awake (){
 	
 	public void level4()
 	{
-		PlayerPrefs.SetInt("level", 4);
+		PlayerPrefs.SetFloat("level", 4);
 		
 	}
 	

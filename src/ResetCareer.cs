@@ -18,7 +18,7 @@ public class ResetCareer : MonoBehaviour {
 	public void Reset ()
 	{
 		levelB = 1;
-		PlayerPrefs.SetInt (levelKey, levelB);
+		PlayerPrefs.SetFloat (levelKey, levelB);
 		PlayerPrefs.Save ();
 	}
 }

@@ -14,7 +14,7 @@ public class ResetCareerCompletion : MonoBehaviour {
 		
 		levelB = PlayerPrefs.GetInt (levelKey, 0);
 		levelB = 1;
-		PlayerPrefs.SetInt (levelKey, levelB);
+		PlayerPrefs.SetFloat (levelKey, levelB);
 		PlayerPrefs.Save ();
 	}
 

@@ -23,11 +23,12 @@ namespace UnityEngine {
 		public static void Quit() { Host.QuitRequested = true; }
 	}
 
-	// One number per key, kept for the life of the process.
+	// One value per key, kept for the life of the process. As in the engine, each key keeps its type:
+	// an int read with GetFloat, or a float read with GetInt, gives the caller's default.
 	public static class PlayerPrefs {
-		static readonly Dictionary<string, double> store = new Dictionary<string, double>();
-		public static int GetInt(string key, int defaultValue = 0) { return store.TryGetValue(key, out double v) ? (int)v : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { return store.TryGetValue(key, out double v) ? (float)v : defaultValue; }
+		static readonly Dictionary<string, object> store = new Dictionary<string, object>();
+		public static int GetInt(string key, int defaultValue = 0) { return store.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
+		public static float GetFloat(string key, float defaultValue = 0f) { return store.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static void SetInt(string key, int value) { store[key] = value; }
 		public static void SetFloat(string key, float value) { store[key] = value; }
 		public static bool HasKey(string key) { return store.ContainsKey(key); }

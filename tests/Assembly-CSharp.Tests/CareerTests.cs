@@ -12,12 +12,16 @@ public class CareerTests : Scene {
 		Host.Step();
 		Assert.Equal(0, reset.levelB);
 		reset.Reset();
-		Assert.Equal(1f, PlayerPrefs.GetFloat("level"));
+		NZoptionscreen options = Wired<NZoptionscreen>();
+		Host.Step();
+		Assert.Equal("1.0", options.levelnum.text);
 
 		PlayerPrefs.SetFloat("level", 0.3f);
 		On<ResetCareerCompletion>("Completion");
 		Host.Step();
-		Assert.Equal(1f, PlayerPrefs.GetFloat("level"));
+		MainMenuSaloonsUnleashed menu = Wired<MainMenuSaloonsUnleashed>();
+		Host.Step();
+		Assert.Equal(1f, menu.level);
 	}
 
 	[Fact]

@@ -7,9 +7,13 @@ public class MainMenuTests : Scene {
 	readonly MainMenuSaloonsUnleashed menu;
 
 	public MainMenuTests() {
+		menu = Menu();
+	}
+
+	static MainMenuSaloonsUnleashed Menu() {
 		GameObject canvas = Obj("Canvas");
 		GameObject panel(string name, bool active = false) => Obj(name, canvas, active: active);
-		menu = Add<MainMenuSaloonsUnleashed>(Obj("MainMenu"), m => {
+		return Add<MainMenuSaloonsUnleashed>(Obj("MainMenu"), m => {
 			m.gamecompletedeasy = panel("easy"); m.gamecompletedmedium = panel("medium"); m.gamecompletedhard = panel("hard");
 			m.gamecompletedbutton = panel("completed"); m.mainmenu = panel("main", true); m.store = panel("store");
 			m.options = panel("options"); m.championshipsscreen = panel("championships"); m.startchampionship = panel("start");
@@ -187,7 +191,13 @@ public class MainMenuTests : Scene {
 		menu.loadtwitter();
 		Assert.Equal(2, Host.OpenedURLs.Count);
 		menu.level4();
-		Assert.Equal(4f, PlayerPrefs.GetFloat("level"));
+		MainMenuSaloonsUnleashed reloaded = null;
+		Host.SceneBuilder = name => reloaded = Menu();
+		Host.Load("SaloonsUnleashedMainMenu");
+		Host.Step();
+		reloaded.gamecompletedchosen();
+		Assert.True(reloaded.gamecompletedhard.activeSelf);
+		Assert.False(reloaded.gamecompletedeasy.activeSelf);
 		PlayerPrefs.SetInt("Penalty", 1);
 		menu.exit();
 		Assert.True(Host.QuitRequested);
