@@ -150,9 +150,9 @@ public class NZoptionscreen : MonoBehaviour {
 			adaptiveimageon.SetActive(false);
 			adaptiveimageoff.SetActive(true);
 		}
-		// Values 0–3 collapse to 3, so one press gives 4 (off) and the next 5, which wraps back to
-		// 3 (on).
-		if(adaptivenumber == 0 || adaptivenumber == 1 || adaptivenumber == 2 || adaptivenumber == 3){
+		// Values below 4, such as the career level 0.3 to 1.0, collapse to 3, so one press gives 4
+		// (off) and the next 5, which wraps back to 3 (on).
+		if(adaptivenumber < 4){
 			adaptivenumber = 3;
 		}
 

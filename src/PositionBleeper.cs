@@ -12,9 +12,9 @@ public class PositionBleeper : MonoBehaviour {
 		
 	// Use this for initialization
 	void Start () {
-		// Both settings are stored as floats where 1 means on and 2 means off; any other value
-		// shows neither image.
-		bleepernumber = PlayerPrefs.GetFloat ("bleeper", 2);
+		// Both settings are stored as floats where 1 means on and 2 means off, and default to on;
+		// any other value shows neither image.
+		bleepernumber = PlayerPrefs.GetFloat ("bleeper", 1);
 		squealnumber = PlayerPrefs.GetFloat ("squeal", 1);
 
 		// Falls back to the inspector value when howoften was never saved.

@@ -163,9 +163,9 @@ public class positions1 : MonoBehaviour {
 			playerName = aCar.name;
 			scoresDictionary.Add(playerName, PlayerPrefs.GetInt (championshipPointsBase + playerName));
 		}
-		// A stored bleeper setting of 2, the default, turns the bleeps off; any other stored value
-		// turns them on.
-		if (PlayerPrefs.GetFloat ("bleeper", 2) != 2) {
+		// A stored bleeper setting of 2 turns the bleeps off; any other stored value, or the
+		// default of 1, turns them on.
+		if (PlayerPrefs.GetFloat ("bleeper", 1) != 2) {
 			bleeper = true;
 		} else {
 			bleeper = false;

@@ -8,7 +8,6 @@ public class OptionsTests : Scene {
 
 	[Fact]
 	public void OptionScreenTogglesSoundsRoofsAndCarSet() {
-		PlayerPrefs.SetFloat("level", 3);
 		NZoptionscreen options = Wired<NZoptionscreen>();
 		Host.Step();
 		Assert.True(options.imageon.activeSelf);
@@ -126,12 +125,13 @@ public class OptionsTests : Scene {
 	public void PositionBleeperCyclesOnAndOffAndSavesFrequency() {
 		PositionBleeper bleeper = Wired<PositionBleeper>();
 		Host.Step();
+		Assert.True(bleeper.imageon.activeSelf);
+		bleeper.addon();
+		Assert.Equal(2f, PlayerPrefs.GetFloat("bleeper"));
 		Assert.True(bleeper.imageoff.activeSelf);
 		bleeper.addon();
 		Assert.Equal(1f, PlayerPrefs.GetFloat("bleeper"));
 		Assert.True(bleeper.imageon.activeSelf);
-		bleeper.addon();
-		Assert.True(bleeper.imageoff.activeSelf);
 		bleeper.high();
 		Assert.Equal(2, PlayerPrefs.GetInt("howoften"));
 	}

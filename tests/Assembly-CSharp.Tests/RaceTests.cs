@@ -187,8 +187,7 @@ public class RaceTests : Scene {
 	}
 
 	[Fact]
-	public void BleepsFollowTheSetting() {
-		PlayerPrefs.SetFloat("bleeper", 1);
+	public void BleepsAreOnUnlessSwitchedOff() {
 		Race(1, laps: 3);
 		Laps(3, ai[0], player, ai[1], ai[2]);
 		Assert.Equal(1, positions.playbleep.plays);
