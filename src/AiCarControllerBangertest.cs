@@ -809,7 +809,7 @@ void OnTriggerEnter(Collider other){
 	
 	 
 
-	if(damage && otherCollider.transform.gameObject.tag=="Wall" || otherCollider.transform.gameObject.tag=="WallStraight" &&
+	if(damage && (otherCollider.transform.gameObject.tag=="Wall" || otherCollider.transform.gameObject.tag=="WallStraight") &&
 	(otherCollider.relativeVelocity.magnitude > registerhits && rollingstart == false)){
 
 
@@ -829,7 +829,7 @@ void OnTriggerEnter(Collider other){
 		
 
 
-	if(otherCollider.transform.gameObject.tag =="AICar"||otherCollider.transform.gameObject.tag=="Player" && hits >10){
+	if((otherCollider.transform.gameObject.tag =="AICar"||otherCollider.transform.gameObject.tag=="Player") && hits >10){
 
 	bighitrelease = true;
 
@@ -843,7 +843,7 @@ void OnTriggerEnter(Collider other){
 
 
 
-	if(otherCollider.transform.gameObject.tag=="Wall" || otherCollider.transform.gameObject.tag=="WallStraight" && !bangers && hits > 16){
+	if((otherCollider.transform.gameObject.tag=="Wall" || otherCollider.transform.gameObject.tag=="WallStraight") && !bangers && hits > 16){
 		// The int overload of Random.Range excludes the maximum, so the array needs at least one
 		// clip.
 		whichCue = UnityEngine.Random.Range ( 0, bighitloonSounds.Length );

@@ -393,6 +393,7 @@ public class positions1 : MonoBehaviour {
 				player.GetComponent<CarController> ().finished = true;
 
 				StartCoroutine (message());
+				StartCoroutine (endofrace());
 
 	
 			}

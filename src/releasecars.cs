@@ -134,6 +134,8 @@ public class releasecars : MonoBehaviour {
 		if (Time.timeSinceLevelLoad >= release) 
 		{
 		
+			// The car's lap timer counts from its release.
+			SendMessage("SetRaceStart", SendMessageOptions.DontRequireReceiver);
 			
 			if (bangers == true) {
 				GetComponent<AiCarControllerBangertest>().enabled = true;

@@ -116,8 +116,8 @@ public class timer : MonoBehaviour {
 		laptime.text = lapTime.ToString ("F3");
 		fastest.text = bestTime.ToString ("F3");
 		lastlaptime.text = lastlap.ToString ("F3");
-		// Until the finish line is first crossed, startTime follows the clock so fullTime stays at
-		// 0.
+		// Until the race starts (the car's release, or a finish line crossing), startTime follows
+		// the clock so fullTime stays at 0.
 		if (raceStarted == false) {
 			startTime = Time.time;
 		}

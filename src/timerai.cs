@@ -93,7 +93,8 @@ public class timerai : MonoBehaviour {
 			lapcomplete = false;
 		}
 		
-		// The first finish crossing starts the timer; with no checkpoint yet it records nothing.
+		// A finish crossing also starts the timer if the car's release has not; with no checkpoint
+		// yet it records nothing.
 		if (other.GetComponent<Collider>().tag == "finishline") {
 			lapcomplete = true;
 			raceStarted = true;

@@ -117,7 +117,7 @@ namespace UnityEngine {
 
 		static Collider ColliderOf(GameObject go) { return go.GetComponent<Collider>() ?? go.AddComponent<Collider>(); }
 
-		static void Send(GameObject go, string message, object arg) {
+		internal static void Send(GameObject go, string message, object arg) {
 			if (!go.activeInHierarchy) return;
 			foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList()) Send(mb, message, arg);
 		}

@@ -110,7 +110,11 @@ namespace UnityEngine {
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public bool CompareTag(string t) { return owner.tag == t; }
+		// Calls the method on every script of the object, as the engine's messages do.
+		public void SendMessage(string methodName, SendMessageOptions options) { Host.Send(owner, methodName, null); }
 	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Behaviour : Component {
 		bool isEnabled = true;

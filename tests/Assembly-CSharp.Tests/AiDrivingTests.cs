@@ -84,20 +84,36 @@ public class AiDrivingTests : Scene {
 	[Fact]
 	public void HitsCountAgainstWallsAndShoveAfterCarHits() {
 		ai.damage = true;
+		ai.bangers = false;
 		Drive(new Vector3(0, 0, 20));
 		Host.Step();
 		GameObject wall = Obj("Wall", tag: "Wall");
+		Host.Collide(car, wall, new Vector3(0, 0, 6), Vector3.zero, Vector3.forward);
+		Assert.Equal(0, ai.hit);
+		Assert.Equal(0, ai.bighitloon.plays);
 		Host.Collide(car, wall, new Vector3(0, 0, 20), Vector3.zero, Vector3.forward);
 		Assert.Equal(1, ai.hit);
 		Assert.True(ai.wallriding);
 		Assert.Equal(1, ai.bighitloon.plays);
 
 		GameObject other = Obj("6", tag: "AICar");
+		Host.Collide(car, other, new Vector3(0, 0, 3), Vector3.zero, Vector3.forward);
+		Assert.False(ai.bighitrelease);
 		Host.Collide(car, other, new Vector3(0, 0, 12), Vector3.zero, Vector3.forward);
 		Assert.True(ai.bighitrelease);
 		body.force = Vector3.zero;
 		Host.Step();
 		Assert.True(body.force.z >= 10000f);
+	}
+
+	[Fact]
+	public void NoWallHitsCountWithDamageOffNorLoonSoundsInBangers() {
+		GameObject wall = Obj("WallStraight", tag: "WallStraight");
+		Host.Step();
+		Host.Collide(car, wall, new Vector3(0, 0, 20), Vector3.zero, Vector3.forward);
+		Assert.Equal(0, ai.hit);
+		Assert.Equal(1, ai.bighit.plays);
+		Assert.Equal(0, ai.bighitloon.plays);
 	}
 
 	[Fact]

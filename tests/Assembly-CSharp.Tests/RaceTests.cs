@@ -76,6 +76,8 @@ public class RaceTests : Scene {
 		GameObject hud = Obj("Demo_UI"), tt = Obj("TT", Obj("HUD", hud));
 		tt.AddComponent<Text>();
 		Race(0, laps: 2);
+		player.AddComponent<Rigidbody>();
+		Add<releasecars>(player, r => { r.bangers = false; r.release = 1f; });
 		timer clock = Fill(Add<timer>(player, t => t.selected = true));
 		GameObject s1 = Obj("s1", tag: "Sector1"), s2 = Obj("s2", tag: "Sector2"), s3 = Obj("s3", tag: "Sector3");
 		void Lap(int frames) {
@@ -84,8 +86,8 @@ public class RaceTests : Scene {
 			Host.Step(frames / 3); Host.Stay(player, s3);
 			Host.Stay(player, line); Host.Step();
 		}
-		Host.Stay(player, line);
-		Host.Step();
+		// The grid is past the line: lap 1 runs from the car's release at 1 s.
+		Host.Step(50);
 		Lap(1500);
 		Assert.InRange(clock.lastlap, 29.9f, 30.1f);
 		Assert.Equal(clock.lastlap, clock.cleantime);
@@ -97,24 +99,30 @@ public class RaceTests : Scene {
 		Assert.InRange(clock.cleantime, 29.9f, 30.1f);
 		Assert.Equal(clock.notcleantime, clock.bestTime);
 		Assert.False(clock.timertt);
-		Assert.Matches(@"^0:\d\d\.\d\d$", tt.GetComponent<Text>().text);
+		string raceTime = tt.GetComponent<Text>().text;
+		Assert.Matches(@"^0:5\d\.\d\d$", raceTime);
+		Host.Step(100);
+		Assert.Equal(raceTime, tt.GetComponent<Text>().text);
 	}
 
 	[Fact]
 	public void AiLapTimesNeedTheCheckpoint() {
-		timerai clock = Add<timerai>(Obj("ai"), t => t.selected = true);
+		GameObject car = Obj("ai");
+		car.AddComponent<Rigidbody>();
+		Add<releasecars>(car, r => { r.bangers = false; r.release = 1f; });
+		timerai clock = Add<timerai>(car, t => t.selected = true);
 		GameObject s2 = Obj("s2", tag: "Sector2"), finish = Obj("line", tag: "finishline");
-		Host.Stay(clock.gameObject, finish);
+		Host.Step(51);
+		Host.Stay(car, s2);
 		Host.Step(500);
-		Host.Stay(clock.gameObject, finish);
+		Host.Stay(car, finish);
 		Host.Step();
-		Assert.Equal(0f, clock.lastlap);
-		Host.Stay(clock.gameObject, s2);
-		Host.Step(500);
-		Host.Stay(clock.gameObject, finish);
-		Host.Step();
-		Assert.Equal(20.02f, clock.lastlap, 1);
+		Assert.InRange(clock.lastlap, 9.9f, 10.1f);
 		Assert.Equal(clock.lastlap, clock.bestTime);
+		Host.Step(100);
+		Host.Stay(car, finish);
+		Host.Step();
+		Assert.Equal(clock.bestTime, clock.lastlap);
 	}
 
 	[Fact]
@@ -132,6 +140,7 @@ public class RaceTests : Scene {
 		Assert.Equal(0, PlayerPrefs.GetInt("winning"));
 		Host.Step(60);
 		Assert.True(positions.careermessage.activeSelf);
+		Assert.Equal("Race Over", positions.raceovermessage.text);
 	}
 
 	[Fact]
