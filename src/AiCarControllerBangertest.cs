@@ -533,9 +533,10 @@ public float rearSideGrip = 1.65f;
 		stucktime = 0;
 		}
 
-		// Stuck for more than 0.75 s, and only after the first 20 s of the level. A target on the
-		// right (maxsteer1) makes the car back up with left lock.
-		if(!finished && stucktime >0.75 && Time.timeSinceLevelLoad >20){
+		// Stuck for more than 0.75 s, and only after the first 20 s of the level. A reverse turns
+		// navigation off until it ends, so only one runs at a time. A target on the right
+		// (maxsteer1) makes the car back up with left lock.
+		if(!finished && Navigate && stucktime >0.75 && Time.timeSinceLevelLoad >20){
 
 		if(maxsteer1){
 
@@ -553,8 +554,7 @@ public float rearSideGrip = 1.65f;
 
 		if(playerRigidbody != null){
 		// Converts metres per second to miles per hour, so 10 m/s shows as about 22 mph.
-		// FixedUpdate sets speed again as signed forward metres per second, so the unit depends on
-		// which update ran last.
+		// FixedUpdate sets speed in the same unit, signed along the car's forward direction.
 		speed = playerRigidbody.velocity.magnitude * 2.237f;
 	
 		}
@@ -675,8 +675,8 @@ public float rearSideGrip = 1.65f;
 		frontLeftWheel.motorTorque = engineTorque * verticalInput * 10;
 		frontRightWheel.motorTorque = engineTorque * verticalInput * 10;
 	
-		// Signed forward speed in m/s. It is negative when rolling backwards.
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		// Signed forward speed in mph. It is negative when rolling backwards.
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 	
 		// applying input to the vehicle turn angle from user input and from navigation input
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;

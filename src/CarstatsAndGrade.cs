@@ -398,11 +398,8 @@ public class CarstatsAndGrade : MonoBehaviour {
 			champposition = PlayerPrefs.GetInt ("ChampPos323", 7);
 		}
 		
-		// releasecars is only fetched when loons is set; the start-position branches below write
-		// to it whatever loons is.
-		if (loons){
-			releasecars = player.GetComponent<releasecars>();
-		}
+		// The start-position branches below write the player's release time whatever loons is.
+		releasecars = player.GetComponent<releasecars>();
 		
 		currentpointsl = PlayerPrefs.GetFloat("totalloonscore", 0);
 		
@@ -596,8 +593,11 @@ public class CarstatsAndGrade : MonoBehaviour {
 			racenumber = PlayerPrefs.GetInt ("racenumberloon6", 0);
 		}
 
-		// A final is race 4 for championships 7, 8 and 10, race 1 for 9 and 11, and race 13 for 6;
-		// racenumber is never read for 11, so 11 only matches while it is 1.
+		if (championshipnumber == 11) {
+			racenumber = PlayerPrefs.GetInt ("racenumberloon11", 0);
+		}
+
+		// A final is race 4 for championships 7, 8 and 10, race 1 for 9 and 11, and race 13 for 6.
 		if (championshipnumber == 7 || championshipnumber == 8 || championshipnumber == 10) {
 			if (racenumber == 4) {
 				championshiprace = true;

@@ -280,8 +280,7 @@ public class EnableCups : MonoBehaviour
          orcb.interactable = true;
      }
 
-     // Scottish done with only one of Tarmac or Shale finished reopens both buttons, and the
-     // finished one cannot be told apart here; the text asks the player to pick the other.
+     // Scottish done with only one of Tarmac or Shale finished reopens the other one.
      if (scottishp == 1 && tarmacp + shalep == 1)
      {
          career.text = "If you did Shale Championship first its Tarmac Championship. If not its Shale. Crack on!";
@@ -289,8 +288,8 @@ public class EnableCups : MonoBehaviour
          midlandsb.interactable = false;
          southb.interactable = false;
          longhaulb.interactable = false;
-         tarmacb.interactable = true;
-         shaleb.interactable = true;
+         tarmacb.interactable = tarmacp == 0;
+         shaleb.interactable = shalep == 0;
          scottishb.interactable = false;
          irishb.interactable = false;
          britishb.interactable = false;

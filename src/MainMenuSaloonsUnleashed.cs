@@ -1044,10 +1044,8 @@ private void  Awake (){
 			}
 			
 
-			// Because && binds tighter than ||, this is true whenever racenumber is 0 whatever the
-			// championship, so a stored race number of 0 loads Cowdie from any championship that
-			// reaches this point.
-			if(championshipnumber == 6 && racenumber == 1 || racenumber == 0)
+			// A national series with no race run yet starts at Cowdie too.
+			if(championshipnumber == 6 && (racenumber == 1 || racenumber == 0))
 				{
 					Application.LoadLevel("loonCowdie");
 				}

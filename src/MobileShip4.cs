@@ -88,15 +88,16 @@ public class MobileShip4 : MonoBehaviour {
 		}
 		
 		
-		public void FixedUpdate ()
+		// Touches are read once a frame, so a touch that begins in a frame with no physics
+		// step still fires.
+		public void Update ()
 		{
 	
 				
 				
 				
 				
-				// Inside FixedUpdate, Time.deltaTime returns the fixed step. Example: with a 0.02
-				// s step, 8 steps (0.16 s) pass before shot is true again.
+				// About 0.15 s of frames pass before shot is true again.
 				shottimer = shottimer + Time.deltaTime;
 				
 				if (shottimer >= (float) 0.15)

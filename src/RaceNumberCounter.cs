@@ -40,11 +40,11 @@ public class RaceNumberCounter : MonoBehaviour {
 
 
 
-		if (NZ == true && championshipnumber ==3 || championshipnumber ==4 || championshipnumber == 6 || championshipnumber == 7 || championshipnumber == 8) {
+		if (NZ == true && (championshipnumber ==3 || championshipnumber ==4 || championshipnumber == 6 || championshipnumber == 7 || championshipnumber == 8)) {
 			racenumbercareer=racenumbercareer+1;
 			PlayerPrefs.SetInt ("racenumberNZcareer", racenumbercareer);
 		}
-		if (nz == true && championshipnumber ==1 || championshipnumber ==2 || championshipnumber == 5) {
+		if (nz == true && (championshipnumber ==1 || championshipnumber ==2 || championshipnumber == 5)) {
 					racenumbercareernz = racenumbercareernz+1;
 			PlayerPrefs.SetInt ("racenumbernzcareer", racenumbercareernz);
 		}

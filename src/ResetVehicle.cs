@@ -30,12 +30,11 @@ public class ResetVehicle : MonoBehaviour {
         sec = sec + Time.deltaTime;
         speed = gameObject.GetComponent<AIcar>().mySpeed;
 
-        // sec is never reset, so after the first 5 seconds a new coroutine is started on every
-        // frame the car stays slow.
+        // sec starts again with each check, so a slow car is checked once every 5 seconds.
         if(speed <= 1 & sec > 5)
         {
             StartCoroutine(resetcar());
-            
+            sec = 0;
         }
     }
 

@@ -89,7 +89,7 @@ public class stats : MonoBehaviour {
 
 		// The score multiplies wins by whichever of tdw and RWPwf are non-zero, then divides by
 		// starts. E.g. 2 wins, 3 starts, RWP 66 gives 2*66/3 = 44.
-		if (tdw == 0) {
+		if (tdw == 0 && racesstarted > 0) {
 			score = raceswon * 1 * RWP / racesstarted;
 		}
 		if (RWPwf == 0 && tdw > 0){		

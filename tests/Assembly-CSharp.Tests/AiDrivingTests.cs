@@ -55,6 +55,11 @@ public class AiDrivingTests : Scene {
 		Assert.True(ai.brakeInput);
 		Assert.Equal(-225f, ai.rearLeftWheel.motorTorque, 1);
 		Assert.Equal(-4500f, ai.frontLeftWheel.motorTorque, 1);
+		// 20 m/s is about 45 mph, over the corner speed of 30, in each physics step of a frame.
+		Drive(new Vector3(0, 0, 20));
+		Host.Step(1, 0.04f);
+		Assert.True(ai.brakeInput);
+		Assert.Equal(-225f, ai.rearLeftWheel.motorTorque, 1);
 
 		Host.Exit(car, zone);
 		Drive(new Vector3(0, 0, 10));
@@ -75,6 +80,12 @@ public class AiDrivingTests : Scene {
 		Assert.False(tracker.enabled);
 		Assert.Equal(1f, ai.horizontalInput);
 		Assert.Equal(40f, ai.frontLeftWheel.steerAngle);
+		// One reverse at a time: 1.5 s on, it has ended and the car steers for its target. Still
+		// stuck 0.75 s after that, the car backs up again.
+		Host.Step(88, 1 / 60f);
+		Assert.True(ai.horizontalInput < 0);
+		Host.Step(42, 1 / 60f);
+		Assert.True(ai.Reverseie);
 		Host.Step(30 * 60, 1 / 60f);
 		Assert.Equal(5, ai.reversecount);
 		Assert.False(ai.Navigate);
@@ -182,6 +193,9 @@ public class AiDrivingTests : Scene {
 		Assert.Equal(new Vector3(12, 0, 3), stuck.transform.position);
 		Host.Step(160);
 		Assert.Equal(new Vector3(10, 0, 0), stuck.transform.position);
+		stuck.transform.position = new Vector3(12, 0, 3);
+		Host.Step(10);
+		Assert.Equal(new Vector3(12, 0, 3), stuck.transform.position);
 	}
 
 	[Fact]

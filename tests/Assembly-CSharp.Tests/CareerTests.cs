@@ -200,6 +200,11 @@ public class CareerTests : Scene {
 		Assert.Equal("3", board.restartedT.text);
 		Assert.Equal("6", board.scoreT.text);
 		Assert.Equal(6.25f, PlayerPrefs.GetFloat("HighScore"));
+
+		Host.Reset();
+		board = Wired<stats>();
+		Host.Step();
+		Assert.Equal("0", board.scoreT.text);
 	}
 
 	[Fact]

@@ -279,6 +279,9 @@ public class PauseAndEffectsTests : Scene {
 		Host.Touches = new[] { Tap(500) };
 		Host.Step(10);
 		Assert.Equal(3f, ship.bulletsleft);
+		Host.Touches = new[] { Tap(50) };
+		Host.Step(1, 0.01f);
+		Assert.Equal(2f, ship.bulletsleft);
 	}
 
 	[Fact]

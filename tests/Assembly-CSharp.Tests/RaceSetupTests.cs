@@ -43,6 +43,14 @@ public class RaceSetupTests : Scene {
 		Assert.Equal(4, PlayerPrefs.GetInt("racenumberNZ8"));
 		Assert.Equal(1, PlayerPrefs.GetInt("racenumberNZcareer"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Champquit8"));
+
+		foreach ((int championship, string career) in new[] { (4, "racenumberNZcareer"), (2, "racenumbernzcareer") }) {
+			Host.Reset();
+			PlayerPrefs.SetInt("championshipnumber", championship);
+			Wired<RaceNumberCounter>();
+			Host.Step();
+			Assert.False(PlayerPrefs.HasKey(career));
+		}
 	}
 
 	[Fact]
@@ -195,10 +203,12 @@ public class RaceSetupTests : Scene {
 	[InlineData(8, 3, 7f)]
 	[InlineData(12, 2, 6f)]
 	[InlineData(15, 1, 5f)]
-	public void GradeFromStandingsPlacesThePlayerAndSetsItsReleaseTime(int standing, float marker, float release) {
+	[InlineData(8, 3, 7f, false)]
+	public void GradeFromStandingsPlacesThePlayerAndSetsItsReleaseTime(int standing, float marker, float release, bool loons = true) {
 		PlayerPrefs.SetInt("championshipnumber", 2);
 		PlayerPrefs.SetInt("ChampPos2", standing);
 		CarstatsAndGrade grade = Grade();
+		grade.loons = loons;
 		Host.Step();
 		Assert.Equal(marker, grade.playercar.position.z);
 		Assert.Equal(release, grade.GetComponent<releasecars>().release);
@@ -253,6 +263,13 @@ public class RaceSetupTests : Scene {
 		Assert.Equal(2, ai[1].transform.position.x);
 		Assert.Equal(8f, grade.GetComponent<releasecars>().release);
 		Assert.Equal(0, PlayerPrefs.GetInt("currentbritish"));
+
+		Host.Reset();
+		PlayerPrefs.SetInt("championshipnumber", 11);
+		PlayerPrefs.SetInt("racenumberloon11", 1);
+		grade = Grade();
+		Host.Step(15);
+		Assert.True(grade.championshiprace);
 	}
 
 	[Fact]
