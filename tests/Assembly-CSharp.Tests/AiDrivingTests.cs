@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 15: the AI cars' driving and the helpers around it.</summary>
+/// <summary>The AI cars' driving and the helpers around it.</summary>
 public class AiDrivingTests : Scene {
 
 	readonly GameObject car;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 4 to 8: career resets, the career ladder, the career displays, bought cars and the older touch menus.</summary>
+/// <summary>Career resets, the career ladder, the career displays, bought cars and the older touch menus.</summary>
 public class CareerTests : Scene {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4: the main menu's panels, single races, championships and career resets.</summary>
+/// <summary>The main menu's panels, single races, championships and career resets.</summary>
 public class MainMenuTests : Scene {
 
 	readonly MainMenuSaloonsUnleashed menu;

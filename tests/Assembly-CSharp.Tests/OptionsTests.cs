@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9 to 11: option screens, display settings and livery.</summary>
+/// <summary>Option screens, display settings and livery.</summary>
 public class OptionsTests : Scene {
 
 	[Fact]

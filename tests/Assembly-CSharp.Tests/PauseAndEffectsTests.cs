@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 19 to 21: pause, touch driving and the scene effects.</summary>
+/// <summary>Pause, touch driving and the scene effects.</summary>
 public class PauseAndEffectsTests : Scene {
 
 	// The chase camera following the player's car.

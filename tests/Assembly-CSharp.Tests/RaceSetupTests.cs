@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 12 to 14: race setup, the grid and the start.</summary>
+/// <summary>Race setup, the grid and the start.</summary>
 public class RaceSetupTests : Scene {
 
 	static void Championship(int number, int racenumber) {

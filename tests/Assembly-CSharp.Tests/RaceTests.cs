@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 16 to 18: laps and times, positions and points, results and the next race.</summary>
+/// <summary>Laps and times, positions and points, results and the next race.</summary>
 public class RaceTests : Scene {
 
 	GameObject player, line;
