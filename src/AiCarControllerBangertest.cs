@@ -793,7 +793,6 @@ void OnTriggerExit(Collider other){
 	GetComponent<Rigidbody>().drag = 0.05f;
 	}
 	
-	verticalInput = verticalInput;
 	if(!wallriding){
 	engineTorque = originalpower;
 }
@@ -817,10 +816,10 @@ void OnTriggerEnter(Collider other){
 	verticalInput = 0;
 	// Tilts the car's up vector by its spin, taken in degrees and times 150, about the spin axis.
 	// The cross product with world up gives a level axis, and 22500 of torque is applied about it.
-	Vector3 a = Quaternion.AngleAxis(GetComponent<Rigidbody>().angularVelocity.magnitude * Mathf.Rad2Deg * 150, GetComponent<Rigidbody>().angularVelocity) * transform.up;
-	Vector3 b = Vector3.Cross(a, Vector3.up);
+	Vector3 predictedUp = Quaternion.AngleAxis(GetComponent<Rigidbody>().angularVelocity.magnitude * Mathf.Rad2Deg * 150, GetComponent<Rigidbody>().angularVelocity) * transform.up;
+	Vector3 torqueAxis = Vector3.Cross(predictedUp, Vector3.up);
 			
-	GetComponent<Rigidbody>().AddTorque(b * 150 * 150, ForceMode.Force);
+	GetComponent<Rigidbody>().AddTorque(torqueAxis * 150 * 150, ForceMode.Force);
 	 
 		
 

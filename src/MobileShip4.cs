@@ -100,12 +100,12 @@ public class MobileShip4 : MonoBehaviour {
 				// About 0.15 s of frames pass before shot is true again.
 				shottimer = shottimer + Time.deltaTime;
 				
-				if (shottimer >= (float) 0.15)
+				if (shottimer >= 0.15f)
 				{
 						shot = true;
 				}
 				
-				if (shottimer <= (float) 0.14)
+				if (shottimer <= 0.14f)
 				{
 						shot = false;
 				}

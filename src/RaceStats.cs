@@ -80,7 +80,7 @@ public class RaceStats : MonoBehaviour {
 		besttxt.text = best.ToString("f0");
 		worsttxt.text = worst.ToString("f0");
 
-		// The bands leave gaps. A level of exactly 0.4, or anything from 1.0 to 1.0 inclusive,
+		// The bands leave gaps. A level of exactly 0.4 or exactly 1.0
 		// matches no branch, and leveltxt keeps whatever text it already had.
 		if(level > 1)
 		{

@@ -15,7 +15,6 @@ public class resetcarwhensunk : MonoBehaviour {
 		if (transform.position.y < -y) {
 			test = true;
 			float X = transform.position.x;
-			float Y = transform.position.y;
 			float Z = transform.position.z;
 			transform.position = new Vector3 (X, 0, Z);
 		}
