@@ -66,18 +66,17 @@ namespace UnityEngine {
 			fixedTime += Time.deltaTime;
 			float frameDelta = Time.deltaTime;
 			Time.deltaTime = Time.fixedDeltaTime;
-			for (; fixedTime >= Time.fixedDeltaTime - 1e-5f; fixedTime -= Time.fixedDeltaTime)
-				foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "FixedUpdate");
+			for (; fixedTime >= Time.fixedDeltaTime - 1e-5f; fixedTime -= Time.fixedDeltaTime) SendStarted("FixedUpdate");
 			Time.deltaTime = frameDelta;
-			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "Update");
+			SendStarted("Update");
 			foreach (Coroutine co in coroutines.ToList()) {
 				if (co.done) continue;
 				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
 				if (frame >= co.resumeFrame && Time.time >= co.resumeAt) Resume(co);
 			}
 			coroutines.RemoveAll(c => c.done);
-			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "LateUpdate");
-			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, "OnGUI");
+			SendStarted("LateUpdate");
+			SendStarted("OnGUI");
 			foreach (Object o in toDestroy.ToList()) DestroyNow(o);
 			toDestroy.Clear();
 			LoadPending();
@@ -129,8 +128,13 @@ namespace UnityEngine {
 		// Behaviours that get the loop's messages this frame: enabled, on active objects.
 		static List<MonoBehaviour> Running() {
 			return objects.Where(o => !o.destroyed && o.activeInHierarchy)
-				.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()
+				.SelectMany(o => o.components.OfType<MonoBehaviour>())
 				.Where(mb => !mb.destroyed && mb.enabled).ToList();
+		}
+
+		// One of the loop's messages to every running behaviour that has started.
+		static void SendStarted(string message) {
+			foreach (MonoBehaviour mb in Running()) if (mb.started && Live(mb)) Send(mb, message);
 		}
 
 		// Still enabled on an active object when its turn comes.
