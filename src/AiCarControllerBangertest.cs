@@ -396,7 +396,9 @@ public float rearSideGrip = 1.65f;
 
 		GetComponent<WaypointProgressTrackerBanger0712>().enabled = true;
 
-		stucktime = 0;
+		// As long again as the reverse before the stuck timer counts, so a car still rolling
+		// back can pull away.
+		stucktime = -1.25f;
 
 		Navigate = true;
 
@@ -423,7 +425,7 @@ public float rearSideGrip = 1.65f;
 
 		GetComponent<WaypointProgressTrackerBanger0712>().enabled = true;
 
-		stucktime = 0;
+		stucktime = -1.25f;
 
 		Navigate = true;
 
@@ -525,7 +527,7 @@ public float rearSideGrip = 1.65f;
 		}
 
 		// While a reverse is running, the timer is not cleared at speed. The reverse coroutines
-		// zero it when they finish.
+		// set it back when they finish.
 		if(speed <3){
 		stucktime += Time.deltaTime;
 		}

@@ -1044,8 +1044,9 @@ private void  Awake (){
 			}
 			
 
-			// A national series with no race run yet starts at Cowdie too.
-			if(championshipnumber == 6 && (racenumber == 1 || racenumber == 0))
+			// A national series with no race run yet starts at Cowdie too, and the Scottish's one
+			// venue is Cowdie.
+			if(championshipnumber == 6 && (racenumber == 1 || racenumber == 0) || championshipnumber == 9)
 				{
 					Application.LoadLevel("loonCowdie");
 				}

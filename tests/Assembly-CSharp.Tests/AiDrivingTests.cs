@@ -81,15 +81,34 @@ public class AiDrivingTests : Scene {
 		Assert.Equal(1f, ai.horizontalInput);
 		Assert.Equal(40f, ai.frontLeftWheel.steerAngle);
 		// One reverse at a time: 1.5 s on, it has ended and the car steers for its target. Still
-		// stuck 0.75 s after that, the car backs up again.
+		// stuck 2 s after that, the car backs up again.
 		Host.Step(88, 1 / 60f);
 		Assert.True(ai.horizontalInput < 0);
 		Host.Step(42, 1 / 60f);
+		Assert.False(ai.Reverseie);
+		Host.Step(78, 1 / 60f);
 		Assert.True(ai.Reverseie);
 		Host.Step(30 * 60, 1 / 60f);
 		Assert.Equal(5, ai.reversecount);
 		Assert.False(ai.Navigate);
 		Assert.Equal(1f, ai.engineTorque);
+	}
+
+	[Fact]
+	public void BacksClearOfABarrierAndDrivesOn() {
+		ai.loon = true;
+		WaypointProgressTrackerBanger0712 tracker = Add<WaypointProgressTrackerBanger0712>(car, t => { t.waypoints = new[] { ai.target }; t.target = ai.target; });
+		while (!ai.Reverseie) Host.Step();
+		// Free of the barrier, the car rolls back while reversing, then slows and pulls away at 4 m/s².
+		float v = 0;
+		for (int frame = 0; frame < 12 * 50; frame++) {
+			v = ai.verticalInput < 0 ? System.Math.Max(v - 0.08f, -4) : System.Math.Min(v + 0.08f, 10);
+			Drive(car.transform.forward * v);
+			Host.Step();
+		}
+		Assert.True(ai.Navigate && tracker.enabled);
+		Assert.True(ai.speed > 20);
+		Assert.True(ai.frontLeftWheel.motorTorque > 0);
 	}
 
 	[Fact]

@@ -132,6 +132,7 @@ public class MainMenuTests : Scene {
 	[InlineData(5, 6, "loonNutts")]
 	[InlineData(6, 9, "loonStoke")]
 	[InlineData(12, 4, "loonSheffield")]
+	[InlineData(9, 1, "loonCowdie")]
 	[InlineData(1, 0, null)]
 	public void ContinueLoadsTheSceneForTheSavedRaceNumber(int championship, int racenumber, string scene) {
 		PlayerPrefs.SetInt("championshipnumber", championship);
